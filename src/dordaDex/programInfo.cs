@@ -12,7 +12,7 @@ namespace dordaDex
         /// Only stateError is set by the shown reader; a failed fetch leaves the old count in
         /// place.
         /// </summary>
-        public enum programInfoState { stateOK, stateDownloading, stateError, stateUnknownDriver }
+        public enum programInfoState { stateOK, stateDownloading, stateError, stateUnknownDriver, stateInformationReceived }
 
         private string _programName;
         public string ProgramName { get { return _programName; } set { _programName = value; } }
