@@ -67,7 +67,20 @@ namespace tests
             check(null, "<p>no count</p>", inf);
             Assert.Equal(programInfo.programInfoState.stateError, inf.Status);
             Assert.Equal(40, inf.DownloadedCount);
+            check(null, "<p>Staženo: 55</p>", inf);
+            Assert.Equal(programInfo.programInfoState.stateInformationReceived, inf.Status);
+            Assert.Equal(15, inf.IncreasedBy);
             Assert.Equal(programInfo.programInfoState.stateUnknownDriver, check("http://example.org/p", "").Status);
+        }
+
+        [Fact]
+        public void secondCheckGivesTheIncrease()
+        {
+            programInfo inf = check("http://www.sosej.cz/p", "<span class=\"download_info\">100x</span>");
+            Assert.Equal(0, inf.IncreasedBy);
+            check(null, "<span class=\"download_info\">130x</span>", inf);
+            Assert.Equal(30, inf.IncreasedBy);
+            Assert.Equal(programInfo.programInfoState.stateInformationReceived, inf.Status);
         }
 
         [Fact]

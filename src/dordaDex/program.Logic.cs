@@ -52,6 +52,7 @@ namespace dordaDex
                 // Reset first, so a failed or unknown-driver check reports 0 rather than the
                 // previous increase.
                 inf.IncreasedBy = 0;
+                inf.Status = programInfo.programInfoState.stateDownloading;
 
                 //Exists driver for current adress? Call the driver
                 if (GetServerType(inf.ProgramAdress)==serverType.srvGigamania) loadInfoGigamania.LoadWebInfo(inf); else
@@ -60,6 +61,8 @@ namespace dordaDex
                     if (GetServerType(inf.ProgramAdress) == serverType.srvInstaluj) loadInfoInstaluj.LoadWebInfo(inf); else
                     if (GetServerType(inf.ProgramAdress) == serverType.srvSlunecnice) loadInfoSlunecnice.LoadWebInfo(inf); else
                         inf.Status = programInfo.programInfoState.stateUnknownDriver;
+                // A driver sets only stateError; one that returns without it has read the count.
+                if (inf.Status == programInfo.programInfoState.stateDownloading) inf.Status = programInfo.programInfoState.stateInformationReceived;
 
                 //increase count
                 if ((inf.Status == programInfo.programInfoState.stateInformationReceived) ||
