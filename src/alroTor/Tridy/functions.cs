@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 namespace alroTor.Tridy
 {
-    class functions
+    public class functions
     {
         /// <summary>
         /// Konvertuje velikost souboru v Bytech na text.
