@@ -15,10 +15,10 @@ namespace dordaDex.drivers
                 int endpos = html.IndexOf("<", startpos);
                 // The fragment runs from "download_info" up to the next "<", i.e. the text of that
                 // element.
-                string fwin = html.Substring(startpos, endpos - startpos);
-                startpos = fwin.IndexOf(">");
+                string fragment = html.Substring(startpos, endpos - startpos);
+                startpos = fragment.IndexOf(">");
                 // The count lies after the tag's ">" and before the "x" that follows the number.
-                string downStr = fwin.Substring(startpos+1, fwin.IndexOf("x",startpos)-startpos-1);                
+                string downStr = fragment.Substring(startpos+1, fragment.IndexOf("x",startpos)-startpos-1);                
                 inf.DownloadedCount = int.Parse(downStr);
             }
             catch
