@@ -3,13 +3,13 @@ using System;
 namespace dordaDex
 {
     /// <summary>
-    /// One tracked product; the reader fills the count and sets the status, nothing here keeps the
-    /// two consistent.
+    /// One tracked program; its portal's driver fills the count, programInfoLogic.LoadWebInfo sets
+    /// the status and the increase.
     /// </summary>
     public class programInfo
     {
         /// <summary>
-        /// Only stateError is set by the shown reader; a failed fetch leaves the old count in
+        /// A driver sets only stateError; a failed fetch leaves the old count in
         /// place.
         /// </summary>
         public enum programInfoState { stateOK, stateDownloading, stateError, stateUnknownDriver, stateInformationReceived }
@@ -33,7 +33,8 @@ namespace dordaDex
         public programInfoState Status { get { return _status; } set { _status = value; } }
 
         /// <summary>
-        /// Stored separately from DownloadedCount; nothing here computes it from two checks.
+        /// Stored separately from DownloadedCount; programInfoLogic.LoadWebInfo computes it from
+        /// two checks.
         /// </summary>
         private int _increasedBy;
         public int IncreasedBy { get { return _increasedBy; } set { _increasedBy = value; } }
